@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Vim25Api = VMConfigTool.com.vmware.vim25;
+using Vim25Api;
 
 namespace VMConfigTool
 {
