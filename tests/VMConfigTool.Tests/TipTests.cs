@@ -54,8 +54,9 @@ namespace VMConfigTool.Tests
                         {
                             NetworkStream stream = client.GetStream();
                             string request = "";
-                            while (!request.Contains("\r\n\r\n"))
-                                request += (char)stream.ReadByte();
+                            int b;
+                            while (!request.Contains("\r\n\r\n") && (b = stream.ReadByte()) >= 0)
+                                request += (char)b;
                             if (body != null)
                             {
                                 byte[] data = Encoding.UTF8.GetBytes(body);
