@@ -190,23 +190,25 @@ namespace VMConfigTool
 
             try
             {
-                XmlTextReader xt = new XmlTextReader(ourTipSite);
-                xt.DtdProcessing = DtdProcessing.Prohibit;
-
-                xt.MoveToContent();
-                while (xt.Read())
+                using (XmlTextReader xt = new XmlTextReader(ourTipSite))
                 {
-                    if (xt.NodeType == XmlNodeType.Element)
+                    xt.DtdProcessing = DtdProcessing.Prohibit;
+
+                    xt.MoveToContent();
+                    while (xt.Read())
                     {
-                        if (xt.Name == "tip")
+                        if (xt.NodeType == XmlNodeType.Element)
                         {
-                            latestTip = xt.ReadElementString();
-                            xt.Close();
-                            break;
+                            if (xt.Name == "tip")
+                            {
+                                latestTip = xt.ReadElementString();
+                                xt.Close();
+                                break;
+                            }
                         }
                     }
+                    xt.Close();
                 }
-                xt.Close();
                 String tipPathX = Application.StartupPath + "\\tips.xml";
                 if (System.IO.File.Exists(tipPathX))
                 {
@@ -220,27 +222,26 @@ namespace VMConfigTool
                     //writing new tips to a text file
                     String tipPath = Application.StartupPath + "\\tips.xml";
 
-                    System.IO.StreamWriter sw = new System.IO.StreamWriter(tipPath);
-
-
-
-                    XmlTextReader xt1 = new XmlTextReader(ourTipSite);
-                    xt1.DtdProcessing = DtdProcessing.Prohibit;
-
-                    xt1.MoveToContent();
-                    while (xt1.Read())
+                    using (System.IO.StreamWriter sw = new System.IO.StreamWriter(tipPath))
+                    using (XmlTextReader xt1 = new XmlTextReader(ourTipSite))
                     {
-                        if (xt1.NodeType == XmlNodeType.Element)
+                        xt1.DtdProcessing = DtdProcessing.Prohibit;
+
+                        xt1.MoveToContent();
+                        while (xt1.Read())
                         {
-                            if (xt1.Name == "tip")
+                            if (xt1.NodeType == XmlNodeType.Element)
                             {
-                                sw.Write(xt1.ReadElementString());
-                                sw.Write("\n");
+                                if (xt1.Name == "tip")
+                                {
+                                    sw.Write(xt1.ReadElementString());
+                                    sw.Write("\n");
+                                }
                             }
                         }
+                        sw.Close();
+                        xt1.Close();
                     }
-                    sw.Close();
-                    xt1.Close();
                 }
             }
             catch (Exception)
@@ -318,6 +319,10 @@ namespace VMConfigTool
                         lineNumber++;
                     }
                     sr.Close();
+                    if (line == null)
+                    {
+                        temp = tipTello[tipNumLoc];//the file holds fewer tips than tipNumLoc
+                    }
                 }
                 else
                 {

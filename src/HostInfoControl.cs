@@ -56,7 +56,7 @@ namespace VMConfigTool
 
             this.lbl_hostname.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.lbl_hostname.AutoSize = true;
-            this.lbl_hostname.Font = new System.Drawing.Font(SystemFonts.DefaultFont.FontFamily.ToString(), 8.25F, FontStyle.Underline, GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_hostname.Font = new System.Drawing.Font(SystemFonts.DefaultFont.FontFamily.Name, 8.25F, FontStyle.Underline, GraphicsUnit.Point, ((byte)(0)));
             this.lbl_hostname.ForeColor = System.Drawing.Color.SteelBlue;
             this.lbl_hostname.Location = new System.Drawing.Point(5, 7);
             this.lbl_hostname.Margin = new System.Windows.Forms.Padding(5, 0, 3, 0);
