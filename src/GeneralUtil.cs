@@ -202,12 +202,10 @@ namespace VMConfigTool
                             if (xt.Name == "tip")
                             {
                                 latestTip = xt.ReadElementString();
-                                xt.Close();
                                 break;
                             }
                         }
                     }
-                    xt.Close();
                 }
                 String tipPathX = Application.StartupPath + "\\tips.xml";
                 if (System.IO.File.Exists(tipPathX))
@@ -239,8 +237,6 @@ namespace VMConfigTool
                                 }
                             }
                         }
-                        sw.Close();
-                        xt1.Close();
                     }
                 }
             }
