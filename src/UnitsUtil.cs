@@ -6,10 +6,10 @@ namespace VMConfigTool
 {
     class UnitsUtil
     {
-        private const long K = 1048576;
-        private const long M = 1073741824;
-        private const long G = 1099511627776;
-        private const long T = 1125899906842624L;
+        private const long MB = 1048576;
+        private const long GB = 1073741824;
+        private const long TB = 1099511627776;
+        private const long PB = 1125899906842624L;
 
         private static long getBaseValue(long v, string u)
         {
@@ -43,15 +43,15 @@ namespace VMConfigTool
             long n = getBaseValue(v, u);
             string nu = "";
             string nv = "";
-            if (n > G)
+            if (n > TB)
             {
                 nu = "T";
             }
-            else if (n > M)
+            else if (n > GB)
             { 
                 nu = "G";
             }
-            else if (n > K)
+            else if (n > MB)
             {
                 nu = "M";
             }
@@ -67,15 +67,15 @@ namespace VMConfigTool
             }
             else if (nu.Equals("M"))
             {
-                vd = (vd * 1.0)/1048576;
+                vd = vd / MB;
             }
             else if (nu.Equals("G"))
             {
-                vd = (vd * 1.0)/1073741824;
+                vd = vd / GB;
             }
             else if (nu.Equals("T"))
             {
-                vd = (vd*1.0)/1099511627776;
+                vd = vd / TB;
             }
 
             if (i <= 0)
