@@ -254,7 +254,7 @@ namespace VMConfigTool
 
 
             //If there are no tips, give the initial tips
-            String[] tipTello = {
+            String[] builtInTips = {
                 "Did you know that you can read help by clicking on the icon with question mark ?",
                 "Did you know that if a new VM is added to VMware ESX, this will be automatically discovered as soon as it is added ?",
                 "Did you know that icon color changes for in the TreeView based on the power status of the virtual machine ?",
@@ -279,8 +279,7 @@ namespace VMConfigTool
                     {
                         if (reader.Name == "tipNumber")
                         {
-                            String temp0 = reader.ReadElementString();
-                            tipNumLoc = Convert.ToInt32(temp0);
+                            tipNumLoc = Convert.ToInt32(reader.ReadElementString());
                         }
                     }
                 }
@@ -289,7 +288,7 @@ namespace VMConfigTool
             {
                 //anyway we handle thise exception more below
             }
-            if (tipNumLoc < 0 || tipNumLoc >= 10)
+            if (tipNumLoc < 0 || tipNumLoc >= builtInTips.Length)
             {
                 tipNumLoc = 0;
             }
@@ -308,7 +307,7 @@ namespace VMConfigTool
                     {
                         if (lineNumber == tipNumLoc)
                         {
-                            temp = line.ToString();
+                            temp = line;
                             sr.Close();
                             break;
                         }
@@ -317,17 +316,17 @@ namespace VMConfigTool
                     sr.Close();
                     if (line == null)
                     {
-                        temp = tipTello[tipNumLoc];//the file holds fewer tips than tipNumLoc
+                        temp = builtInTips[tipNumLoc];//the file holds fewer tips than tipNumLoc
                     }
                 }
                 else
                 {
-                    temp = tipTello[tipNumLoc];
+                    temp = builtInTips[tipNumLoc];
                 }
             }
             catch (Exception e)
             {
-                temp = tipTello[tipNumLoc];//we have in-built tips just incase if fetching from the site didn't work
+                temp = builtInTips[tipNumLoc];//we have in-built tips just incase if fetching from the site didn't work
             }
 
 
